@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using MELNOVO.NET.SH.Silverlight.Charts.TimeLineHelper;
+using MELNOVO.NET.SH.Silverlight.Charts.Core;
+using MELNOVO.NET.SH.Silverlight.Charts.Core.Schedule;
+using System.Windows.Data;
+using System.Windows.Media.Effects;
+using System.Windows.Controls.Primitives;
+
+
+namespace MELNOVO.NET.SH.Silverlight.Charts
+{
+    /// <summary>
+    /// Two timeline bands, summary and detail, sharing one date range, viewport and scroll position
+    /// through bindings to their layouts.
+    /// </summary>
+    public class TimeLine : Chart
+    {
+
+        #region  Privates
+        /// <summary>
+        /// Each band gets this height; the control as a whole measures twice
+        /// ViewPortHeightPerTimeLine.
+        /// </summary>
+        public static DependencyProperty ContentHeightProperty = DependencyProperty.Register("ContentHeight", typeof(double), typeof(TimeLine), new PropertyMetadata((double)(20)));
+        public static DependencyProperty ContentWidthProperty = DependencyProperty.Register("ContentWidth", typeof(double), typeof(TimeLine), new PropertyMetadata((double)(5000)));
+        public static DependencyProperty ViewPortHeightPerTimeLineProperty = DependencyProperty.Register("ViewPortHeightPerTimeLine", typeof(double), typeof(TimeLine), new PropertyMetadata((double)(20)));
+        public static DependencyProperty ViewPortWidthProperty = DependencyProperty.Register("ViewPortWidth", typeof(double), typeof(TimeLine), new PropertyMetadata((double)(1000)));
+        public static DependencyProperty XPositionProperty = DependencyProperty.Register("XPosition", typeof(double), typeof(TimeLine), new PropertyMetadata((double)(0)));
+        /// <summary>
+        /// Defaults are evaluated once when the type loads, so every instance starts from that same
+        /// moment and one month later.
+        /// </summary>
+        public static DependencyProperty StartDateProperty = DependencyProperty.Register("StartDate", typeof(DateTime), typeof(TimeLine), new PropertyMetadata(DateTime.Now));
+        public static DependencyProperty EndDateProperty = DependencyProperty.Register("EndDate", typeof(DateTime), typeof(TimeLine), new PropertyMetadata(DateTime.Now.AddMonths(1)));
+        /// <summary>
+        /// A metadata default is shared by every TimeLine, so instances that do not set their own
+        /// layouts share these two objects and their bindings.
+        /// </summary>
+        public static DependencyProperty SummaryLayoutProperty = DependencyProperty.Register("SummaryLayout", typeof(TimeLineLayout), typeof(TimeLine), new PropertyMetadata(new TimeLineLayout()));
+        public static DependencyProperty DetailLayoutProperty = DependencyProperty.Register("DetailLayout", typeof(TimeLineLayout), typeof(TimeLine), new PropertyMetadata(new TimeLineLayout()));
+        public static readonly DependencyProperty MinDateTimeRangeWidthProperty = DependencyProperty.Register("MinDateTimeRangeWidth", typeof(double), typeof(TimeLine), new PropertyMetadata((double)(60)));
+       
+        TimeLineViewer _viewer;
+        double _contentWidthOffSet;
+        #endregion
+
+        #region Properties
+
+        public DateTime StartDate
+        {
+            get { return (DateTime)GetValue(StartDateProperty); }
+            set { SetValue(StartDateProperty, value); }
+        }
+
+        public DateTime EndDate
+        {
+            get { return (DateTime)GetValue(EndDateProperty); }
+            set { SetValue(EndDateProperty, value); }
+        }
+        public double MinDateTimeRangeWidth
+        {
+            get { return (double)GetValue(MinDateTimeRangeWidthProperty); }
+            set { SetValue(MinDateTimeRangeWidthProperty, value); }
+        }
+
+        /// <summary>
+        /// Two bands are stacked, so the full height is twice the per-band height.
+        /// </summary>
+        public double ViewPortHeight { get { return 2 * ViewPortHeightPerTimeLine; } }
+        public double ViewPortHeightPerTimeLine
+        {
+            get { return (double)GetValue(ViewPortHeightPerTimeLineProperty); }
+            set { SetValue(ViewPortHeightPerTimeLineProperty, value); }
+        }
+        public double ViewPortWidth
+        {
+            get { return (double)GetValue(ViewPortWidthProperty); }
+            set { SetValue(ViewPortWidthProperty, value); }
+        }
+        public double ContentHeight
+        {
+            get { return (double)GetValue(ContentHeightProperty); }
+            set { SetValue(ContentHeightProperty, value); }
+        }
+        public double ContentWidth
+        {
+            get { return (double)GetValue(ContentWidthProperty); }
+            set { SetValue(ContentWidthProperty, value); }
+        }
+        public double XPosition
+        {
+            get { return (double)GetValue(XPositionProperty); }
+            set { SetValue(XPositionProperty, value); }
+        }
+        /// <summary>
+        /// Zero when EndDate equals StartDate; negative if EndDate comes first.
+        /// </summary>
+        public double TotalMilliseconds { get { return EndDate.Subtract(StartDate).TotalMilliseconds; } }
+        public double Zoom {
+            // Only the summary layout's zoom is reported.
+            get { return SummaryLayout.Zoom; }
+        }
+
+        Dictionary<IDateTimeDescriptor, int > _summaryDT;
+        public Dictionary<IDateTimeDescriptor, int> SummaryDateTimeDescriptors
+        {
+            get { return _summaryDT; }
+            set { _summaryDT = value; }
+        }
+
+        Dictionary<IDateTimeDescriptor, int > _detailDT;
+        public Dictionary<IDateTimeDescriptor, int> DetailDateTimeDescriptors
+        {
+            get { return _detailDT; }
+            set { _detailDT = value; }
+        }
+
+        /// <summary>
+        /// Reading this before OnApplyTemplate has assigned the viewers throws, since both viewers
+        /// are still null.
+        /// </summary>
+        public Type ItemRendererProvider {
+            get { return SummaryTimeLineViewer.ItemRendererProvider; }
+            set { DetailTimeLineViewer.ItemRendererProvider = SummaryTimeLineViewer.ItemRendererProvider = value; }
+        }
+        #endregion
+        private void Viewer_MouseMove(object sender, System.Windows.Input.MouseEventArgs e)
+        {
+        }
+
+        public TimeLineLayout SummaryLayout
+        {
+            get { return (TimeLineLayout)GetValue(SummaryLayoutProperty); }
+            set { SetValue(SummaryLayoutProperty, value); }
+        }
+
+        public TimeLineLayout DetailLayout
+        {
+            get { return (TimeLineLayout)GetValue(DetailLayoutProperty); }
+            set { SetValue(DetailLayoutProperty, value); }
+        }
+        #region Viewer
+        protected TimeLineViewer SummaryTimeLineViewer { get; set; }
+        protected TimeLineViewer DetailTimeLineViewer { get; set; }
+
+        #endregion
+        public TimeLine()
+        {
+            DefaultStyleKey = typeof(TimeLine);
+            // StartDate flows one way from this control into both layouts.
+            Binding binding =  new Binding("StartDate");
+            binding.Source = this;
+            binding.Mode = BindingMode.OneWay;
+            SummaryLayout.SetBinding(TimeLineLayout.StartDateProperty, binding);
+            DetailLayout.SetBinding(TimeLineLayout.StartDateProperty, binding);
+            
+
+            Binding binding1 = new Binding("EndDate");
+            binding1.Source = this;
+            binding1.Mode = BindingMode.OneWay;
+            SummaryLayout.SetBinding(TimeLineLayout.EndDateProperty, binding1);
+            DetailLayout.SetBinding(TimeLineLayout.EndDateProperty, binding1);
+
+
+
+            // OneTime: later changes to ContentHeight do not reach the layouts.
+            Binding binding2 = new Binding("ContentHeight");
+            binding2.Source = this;
+            binding2.Mode = BindingMode.OneTime;
+            SummaryLayout.SetBinding(TimeLineLayout.ContentHeightProperty, binding2);
+            DetailLayout.SetBinding(TimeLineLayout.ContentHeightProperty, binding2);
+
+
+            Binding binding3 = new Binding("ContentWidth");
+            binding3.Source = this;
+            // TwoWay, so a width computed by either layout is written back here and then pushed to
+            // the other layout, keeping both bands the same width.
+            binding3.Mode = BindingMode.TwoWay;
+            SummaryLayout.SetBinding(TimeLineLayout.ContentWidthProperty, binding3);
+            DetailLayout.SetBinding(TimeLineLayout.ContentWidthProperty, binding3);
+
+
+            Binding binding4 = new Binding("ViewPortHeightPerTimeLine");
+            binding4.Source = this;
+            binding4.Mode = BindingMode.OneWay;
+            SummaryLayout.SetBinding(TimeLineLayout.ViewPortHeightProperty, binding4);
+            DetailLayout.SetBinding(TimeLineLayout.ViewPortHeightProperty, binding4);
+
+
+            Binding binding5 = new Binding("ViewPortWidth");
+            binding5.Source = this;
+            binding5.Mode = BindingMode.OneWay;
+            SummaryLayout.SetBinding(TimeLineLayout.ViewPortWidthProperty, binding5);
+            DetailLayout.SetBinding(TimeLineLayout.ViewPortWidthProperty, binding5);
+
+
+
+            Binding binding6 = new Binding("XPosition");
+            binding6.Source = this;
+            // TwoWay so scrolling in either band moves the other one too.
+            binding6.Mode = BindingMode.TwoWay;
+            SummaryLayout.SetBinding(TimeLineLayout.XPositionProperty, binding6);
+            DetailLayout.SetBinding(TimeLineLayout.XPositionProperty, binding6);
+
+            Binding binding7 = new Binding("MinDateTimeRangeWidth");
+            binding7.Source = this;
+            binding7.Mode = BindingMode.OneWay;
+            SummaryLayout.SetBinding(TimeLineLayout.MinDateTimeRangeWidthProperty, binding7);
+            DetailLayout.SetBinding(TimeLineLayout.MinDateTimeRangeWidthProperty, binding7);
+        }
+
+        /// <summary>
+        /// Summary is updated before detail; each layout notifies its viewer through OnLayoutUpdate
+        /// once that is hooked up.
+        /// </summary>
+        public void Update()
+        {
+            SummaryLayout.Update();
+            DetailLayout.Update();
+        }
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+
+            // The summary and detail bands fall back to different default descriptor sets, giving
+            // each band its own time scale.
+            if (SummaryDateTimeDescriptors == null) SummaryDateTimeDescriptors =DateTimeRangeDescriptorUtil.DefaultDateTimeRangeDescriptor2;
+            SummaryLayout.DateTimeDescriptors = SummaryDateTimeDescriptors;
+            
+            if (DetailDateTimeDescriptors == null) DetailDateTimeDescriptors = DateTimeRangeDescriptorUtil.DefaultDateTimeRangeDescriptor;
+            DetailLayout.DateTimeDescriptors =  DetailDateTimeDescriptors;
+
+
+            SummaryTimeLineViewer  = GetTemplateChild("SummaryTimeLine") as TimeLineViewer;
+            DetailTimeLineViewer = GetTemplateChild("DetailTimeLine") as TimeLineViewer;
+            // Both template parts must exist; if either is missing, the cast yields null and
+            // subscribing its OnUpdate throws.
+            SummaryLayout.OnLayoutUpdate += this.SummaryTimeLineViewer.OnUpdate;
+            DetailLayout.OnLayoutUpdate += this.DetailTimeLineViewer.OnUpdate;
+        }
+
+        protected override Size MeasureOverride(Size availableSize)
+        {
+            // A viewer with no layout yet triggers a full update before measuring.
+            if (SummaryTimeLineViewer.Layout == null)
+                Update();
+            // Each viewer gets one band's height; the returned size covers both bands.
+            Size size = new Size(ViewPortWidth, ViewPortHeightPerTimeLine);
+            SummaryTimeLineViewer.Measure(size);
+            DetailTimeLineViewer.Measure(size);
+            return base.MeasureOverride(new Size(ViewPortWidth, ViewPortHeightPerTimeLine * 2));
+        }
+    }
+}

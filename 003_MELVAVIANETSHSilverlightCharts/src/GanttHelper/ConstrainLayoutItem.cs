@@ -1,0 +1,40 @@
+using System.Windows;
+using MELVAVIA.NET.SH.Silverlight.Charts.Core;
+
+namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
+{
+    /// <summary>
+    /// 约束显示对象
+    /// </summary>
+    public class ConstrainLayoutItem: ICloneable<ConstrainLayoutItem>
+    {
+        /// <summary>
+        /// 开始坐标
+        /// </summary>
+        public Point StartPoint { get; set; }
+
+        /// <summary>
+        /// 结束坐标
+        /// </summary>
+        public Point EndPoint { get; set; }
+
+        /// <summary>
+        /// 约束对象
+        /// </summary>
+        public IConstraintDescriptor Data { get; set; }
+
+        #region ICloneable<ConstrainLayoutItem> Members
+
+        /// <summary>
+        /// Clones this instance.
+        /// </summary>
+        public ConstrainLayoutItem Clone()
+        {
+            // Returns a new item with default points and a null Data. Nothing from this instance
+            // is carried over.
+            return new ConstrainLayoutItem();
+        }
+
+        #endregion
+    }
+}
