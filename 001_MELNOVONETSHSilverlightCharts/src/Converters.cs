@@ -3,7 +3,7 @@ using System.Windows.Data;
 using System.Globalization;
 using System.Windows;
 
-namespace MELNOVO.NET.SH.Silverlight.Charts
+namespace MELVAVIA.NET.SH.Silverlight.Charts
 {
     /// <summary>
     /// Maps a 0–100 percentage to a star GridLength so two grid columns can split a width by

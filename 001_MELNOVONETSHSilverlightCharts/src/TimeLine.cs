@@ -2,15 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using MELNOVO.NET.SH.Silverlight.Charts.TimeLineHelper;
-using MELNOVO.NET.SH.Silverlight.Charts.Core;
-using MELNOVO.NET.SH.Silverlight.Charts.Core.Schedule;
+using MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper;
+using MELVAVIA.NET.SH.Silverlight.Charts.Core;
+using MELVAVIA.NET.SH.Silverlight.Charts.Core.Schedule;
 using System.Windows.Data;
 using System.Windows.Media.Effects;
 using System.Windows.Controls.Primitives;
 
 
-namespace MELNOVO.NET.SH.Silverlight.Charts
+namespace MELVAVIA.NET.SH.Silverlight.Charts
 {
     /// <summary>
     /// Two timeline bands, summary and detail, sharing one date range, viewport and scroll position

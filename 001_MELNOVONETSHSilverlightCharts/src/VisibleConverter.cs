@@ -3,7 +3,7 @@ using System.Windows.Data;
 using System.Windows;
 using System.Globalization;
 
-namespace MELNOVO.NET.SH.Silverlight.Charts
+namespace MELVAVIA.NET.SH.Silverlight.Charts
 {
     /// <summary>
     /// Only a boxed true shows; false, null or any non-bool collapses.

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace MELNOVO.NET.SH.Silverlight.Charts.GanttHelper
+namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
 {
     /// <summary>
     /// Abstract class for each taskentryrenderer

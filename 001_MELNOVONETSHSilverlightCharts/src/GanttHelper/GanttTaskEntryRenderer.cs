@@ -2,11 +2,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using MELNOVO.NET.SH.Silverlight.Charts.Core.Schedule;
+using MELVAVIA.NET.SH.Silverlight.Charts.Core.Schedule;
 using System.Windows.Data;
-using MELNOVO.NET.SH.Silverlight.Charts.GanttHelper;
+using MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper;
 
-namespace MELNOVO.NET.SH.Silverlight.Charts.GanttHelper
+namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
 {
     /// <summary>
     /// Wraps either a summary or a plain task renderer, chosen by the task type, and passes its

@@ -1,10 +1,10 @@
-using MELNOVO.NET.SH.Silverlight.Charts.Core.Schedule;
+using MELVAVIA.NET.SH.Silverlight.Charts.Core.Schedule;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 
-namespace MELNOVO.NET.SH.Silverlight.Charts.GanttHelper
+namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
 {
     /// <summary>
     /// Task bar with a completed column proportional to the task's percent complete.

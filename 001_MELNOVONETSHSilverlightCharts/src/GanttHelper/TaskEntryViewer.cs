@@ -1,10 +1,10 @@
-using MELNOVO.NET.SH.Silverlight.Charts.Core;
+using MELVAVIA.NET.SH.Silverlight.Charts.Core;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 
 
-namespace MELNOVO.NET.SH.Silverlight.Charts.GanttHelper
+namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
 {
     /// <summary>
     /// Panel that places one renderer per layout item; child i always belongs to item i, so

@@ -6,10 +6,10 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using MELNOVO.NET.SH.Silverlight.Charts.Core;
-using MELNOVO.NET.SH.Silverlight.Charts.Core.Schedule;
+using MELVAVIA.NET.SH.Silverlight.Charts.Core;
+using MELVAVIA.NET.SH.Silverlight.Charts.Core.Schedule;
 
-namespace MELNOVO.NET.SH.Silverlight.Charts.TimeLineHelper
+namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
 {
     /// <summary>
     /// Panel for the time scale; child i always matches layout item i, so children must be rebuilt
