@@ -2,6 +2,7 @@ using System;
 using MELVAVIA.NET.SH.Silverlight.Charts.Core.Schedule;
 using System.Globalization;
 using MELVAVIA.NET.SH.Silverlight.Charts.Core;
+using MELVAVIA.NET.SH.Silverlight.Charts.Core.Language;
 
 namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
 {
@@ -30,7 +31,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
             get
             {
                 if (_quarter == null)
-                    _quarter = new QuaterDateTimeFormmater();
+                    _quarter = new QuaterDateTimeFormmater2();
                 return _quarter;
             }
         }

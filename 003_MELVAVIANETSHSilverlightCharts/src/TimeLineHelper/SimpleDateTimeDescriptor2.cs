@@ -1,5 +1,6 @@
 using System;
 using MELVAVIA.NET.SH.Silverlight.Charts.Core;
+using MELVAVIA.NET.SH.Silverlight.Charts.Core.Language;
 using MELVAVIA.NET.SH.Silverlight.Charts.Core.Schedule;
 namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
 {
