@@ -30,9 +30,13 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
         /// </summary>
         public ConstrainLayoutItem Clone()
         {
-            // Returns a new item with default points and a null Data. Nothing from this instance
-            // is carried over.
-            return new ConstrainLayoutItem();
+            // Returns a new item with the same points and the same Data.
+            return new ConstrainLayoutItem
+            {
+                StartPoint = StartPoint,
+                EndPoint = EndPoint,
+                Data = Data
+            };
         }
 
         #endregion
