@@ -36,11 +36,10 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts
         public static DependencyProperty StartDateProperty = DependencyProperty.Register("StartDate", typeof(DateTime), typeof(TimeLine), new PropertyMetadata(DateTime.Now));
         public static DependencyProperty EndDateProperty = DependencyProperty.Register("EndDate", typeof(DateTime), typeof(TimeLine), new PropertyMetadata(DateTime.Now.AddMonths(1)));
         /// <summary>
-        /// A metadata default is shared by every TimeLine, so instances that do not set their own
-        /// layouts share these two objects and their bindings.
+        /// No default layout is shared: each TimeLine creates its own two layouts in its constructor.
         /// </summary>
-        public static DependencyProperty SummaryLayoutProperty = DependencyProperty.Register("SummaryLayout", typeof(TimeLineLayout), typeof(TimeLine), new PropertyMetadata(new TimeLineLayout()));
-        public static DependencyProperty DetailLayoutProperty = DependencyProperty.Register("DetailLayout", typeof(TimeLineLayout), typeof(TimeLine), new PropertyMetadata(new TimeLineLayout()));
+        public static DependencyProperty SummaryLayoutProperty = DependencyProperty.Register("SummaryLayout", typeof(TimeLineLayout), typeof(TimeLine), new PropertyMetadata(null));
+        public static DependencyProperty DetailLayoutProperty = DependencyProperty.Register("DetailLayout", typeof(TimeLineLayout), typeof(TimeLine), new PropertyMetadata(null));
         public static readonly DependencyProperty MinDateTimeRangeWidthProperty = DependencyProperty.Register("MinDateTimeRangeWidth", typeof(double), typeof(TimeLine), new PropertyMetadata((double)(60)));
        
         TimeLineViewer _viewer;
@@ -150,6 +149,8 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts
         public TimeLine()
         {
             DefaultStyleKey = typeof(TimeLine);
+            SummaryLayout = new TimeLineLayout();
+            DetailLayout = new TimeLineLayout();
             // StartDate flows one way from this control into both layouts.
             Binding binding =  new Binding("StartDate");
             binding.Source = this;
