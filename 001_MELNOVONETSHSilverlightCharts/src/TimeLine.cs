@@ -236,6 +236,11 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts
             DetailLayout.DateTimeDescriptors =  DetailDateTimeDescriptors;
 
 
+            // A template applied again drops the handlers of the viewers it replaces.
+            if (SummaryTimeLineViewer != null)
+                SummaryLayout.OnLayoutUpdate -= this.SummaryTimeLineViewer.OnUpdate;
+            if (DetailTimeLineViewer != null)
+                DetailLayout.OnLayoutUpdate -= this.DetailTimeLineViewer.OnUpdate;
             SummaryTimeLineViewer  = GetTemplateChild("SummaryTimeLine") as TimeLineViewer;
             DetailTimeLineViewer = GetTemplateChild("DetailTimeLine") as TimeLineViewer;
             // Both template parts must exist; if either is missing, the cast yields null and
