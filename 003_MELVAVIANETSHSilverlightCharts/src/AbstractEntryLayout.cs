@@ -15,6 +15,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts
             : base()
         {
             this.Items = new ObservableCollection<T>();
+            this.Rows = new ObservableCollection<R>();
         }
         public ObservableCollection<R> Rows
         {
@@ -22,11 +23,10 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts
             set { SetValue(RowsProperty, value); }
         }
         /// <summary>
-        /// The default collection in the metadata is one instance shared by every layout that never
-        /// sets Rows, so Clear on one clears them all.
+        /// Each layout creates its own Rows in its constructor; the metadata holds no shared collection.
         /// </summary>
         public static readonly DependencyProperty RowsProperty =
-            DependencyProperty.Register("Rows", typeof(ObservableCollection<R>), typeof(AbstractEntryLayout<T, R>), new PropertyMetadata(new ObservableCollection<R>()));
+            DependencyProperty.Register("Rows", typeof(ObservableCollection<R>), typeof(AbstractEntryLayout<T, R>), new PropertyMetadata(null));
 
         public event System.EventHandler BatchRowsChanged;
         protected void RaiseBatchRowsChanged()
