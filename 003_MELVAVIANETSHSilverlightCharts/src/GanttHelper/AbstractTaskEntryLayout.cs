@@ -159,13 +159,13 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
             // covers 1600 units from XPosition.
             ViewPortXEnd = this.XPosition + ViewPortWidth * rationX;
 
-            // The fourth value is the last visible row index, not a height, and CalculateItems
-            // reads it back as such.
+            // The fourth value is one past the last visible row index, not a height, so it is 0
+            // rather than negative with no rows; CalculateItems reads it back as such.
             return new Rect(
                 ViewPortXStart,
                 firstIndex,
                 ViewPortXEnd - ViewPortXStart,
-                lastIndex);
+                lastIndex + 1);
         }
         protected virtual void CalculateItems()
         {
@@ -178,8 +178,8 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
 
             var rect = GetViewPortRect();
             var firstIndex = (int)rect.Top;
-            // The rect height holds the last visible index, so the loop below is inclusive.
-            var lastIndex = (int)rect.Height;
+            // The rect height holds one past the last visible index, so the loop below is inclusive.
+            var lastIndex = (int)rect.Height - 1;
             var tX = Zoom;
             for (int i = firstIndex; i <= lastIndex; i++)
             {
