@@ -82,9 +82,10 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TreeGridHelper
         /// <param name="editingEventArgs">The editing event args.</param>
         protected override object PrepareCellForEdit(FrameworkElement editingElement, RoutedEventArgs editingEventArgs)
         {
-            // Only a TextBox editor gets caret handling. Any other editor returns an empty
-            // original value.
-            TextBox editor = editingElement as TextBox;
+            // The editing element is the panel from GenerateEditingElement, whose text editor
+            // follows the expander in slot 1. Only a TextBox editor gets caret handling. Any other
+            // editor returns an empty original value.
+            TextBox editor = ((StackPanel)editingElement).Children[1] as TextBox;
             if (editor == null)
             {
                 return string.Empty;
@@ -103,7 +104,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TreeGridHelper
             else
             {
                 editor.Select(0, length);
-                return base.PrepareCellForEdit(editingElement, editingEventArgs);
+                return base.PrepareCellForEdit(editor, editingEventArgs);
             }
         }
 
