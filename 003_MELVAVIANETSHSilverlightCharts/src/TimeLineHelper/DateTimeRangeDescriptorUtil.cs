@@ -121,11 +121,10 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
                    
                     dateTimeDescriptor.Keys.CopyTo(keys, 0);
 
-                    // When the offset runs past the end, the last key is kept and the loop goes
-                    // on. A later entry can then return earlier or replace this result.
+                    // When the offset runs past the end, the last key is returned.
                     if (index + offset >= count)
                     {
-                        ex = keys[count - 1];
+                        return keys[count - 1];
                     }
                     else
                     {
