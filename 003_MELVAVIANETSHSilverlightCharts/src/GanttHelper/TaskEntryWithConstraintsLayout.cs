@@ -49,9 +49,9 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
                 TaskEntryLayoutItem item = new TaskEntryLayoutItem(obj);
                 
                 //为保证属性以及层次表达的正确性,这里也做树状结构判断
-                // Only a task whose children get rows below is marked expanded.
-                if (item.EnableExpand && item.Data.Children.Count > 0 && calcLevel < ExpandLevel)
-                    item.IsExpand = true;
+                // An expandable task is marked expanded only when its children get rows below.
+                if (item.EnableExpand && item.Data.Children.Count > 0)
+                    item.IsExpand = calcLevel < ExpandLevel;
 
                 //以Gantt任务显示的起止时间确定左侧X坐标及显示区域宽度。
                 item.X = obj.StartDate.Subtract(StartDate).TotalMilliseconds;
