@@ -93,21 +93,21 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
         }
         /// <summary>
         /// Returns the first step whose span, divided by zoom, covers at least
-        /// milliDateTimeRageWidth, moved on by that entry's offset. If no step is wide enough, the
+        /// minDateTimeRangeWidth, moved on by that entry's offset. If no step is wide enough, the
         /// last step is returned. An empty dictionary gives null.
         /// </summary>
-        public static IDateTimeDescriptor GetDateTimeRangeDescriptor(Dictionary<IDateTimeDescriptor, int> dateTimeDescriptor,double milliDateTimeRageWidth, double zoom)
+        public static IDateTimeDescriptor GetDateTimeRangeDescriptor(Dictionary<IDateTimeDescriptor, int> dateTimeDescriptor,double minDateTimeRangeWidth, double zoom)
         {
            
             double total = 0;
-             IDateTimeDescriptor ex= null;
+             IDateTimeDescriptor last= null;
             int index = 0;
             foreach (KeyValuePair<IDateTimeDescriptor, int> des in dateTimeDescriptor)
             {
                 total = des.Key.DateTimeRange.TotalMilliseconds;
                 // Example: with zoom 1000 and width 60, a 1-minute step gives 60000 / 1000 = 60,
                 // which is enough.
-                if (total / zoom >= milliDateTimeRageWidth)
+                if (total / zoom >= minDateTimeRangeWidth)
                 {
                     int offset = des.Value;
                     if (offset == 0)
@@ -134,27 +134,27 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
                 }
                 else
                 {
-                    ex = des.Key;
+                    last = des.Key;
                     index++;
                 }
             }
-            return ex;
+            return last;
         }
         /// <summary>
         /// Uses the table whose offsets are all 0, so the first wide-enough step is always the
         /// result.
         /// </summary>
-        public static IDateTimeDescriptor GetDateTimeRangeDescriptor(double milliDateTimeRageWidth, double zoom)
+        public static IDateTimeDescriptor GetDateTimeRangeDescriptor(double minDateTimeRangeWidth, double zoom)
         {
-           return GetDateTimeRangeDescriptor(DefaultDateTimeRangeDescriptor, milliDateTimeRageWidth, zoom);
+           return GetDateTimeRangeDescriptor(DefaultDateTimeRangeDescriptor, minDateTimeRangeWidth, zoom);
         }
 
         /// <summary>
         /// Returns a zoom that makes the step after the first wide-enough one exactly
-        /// milliDateTimeRageWidth wide. If that step is the last one, it is used itself. If none is
+        /// minDateTimeRangeWidth wide. If that step is the last one, it is used itself. If none is
         /// wide enough, the last step is used.
         /// </summary>
-        public static double GetNextZoom(Dictionary<IDateTimeDescriptor, int> dateTimeDescriptor, double milliDateTimeRageWidth, double currentZoom)
+        public static double GetNextZoom(Dictionary<IDateTimeDescriptor, int> dateTimeDescriptor, double minDateTimeRangeWidth, double currentZoom)
         {
 
             double total = 0;
@@ -166,7 +166,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
             {
                 des = it.Current;
                 total = des.DateTimeRange.TotalMilliseconds;
-                if (total / currentZoom >= milliDateTimeRageWidth)
+                if (total / currentZoom >= minDateTimeRangeWidth)
                 {
                    
                    if(it.MoveNext())
@@ -178,7 +178,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
                 }
             }
             // Example: a 5-minute step and a width of 60 give 300000 / 60 = 5000.
-            return total / milliDateTimeRageWidth;
+            return total / minDateTimeRangeWidth;
             
         }
 
@@ -186,7 +186,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
         /// Returns a zoom that makes the step before the first wide-enough one exactly the given
         /// width. If the first step already fits, that first step is used.
         /// </summary>
-        public static double GetPreZoom(Dictionary<IDateTimeDescriptor, int> dateTimeDescriptor, double milliDateTimeRageWidth, double currentZoom)
+        public static double GetPreZoom(Dictionary<IDateTimeDescriptor, int> dateTimeDescriptor, double minDateTimeRangeWidth, double currentZoom)
         {
 
             double total = 0;
@@ -203,7 +203,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
             do
             {
                     total = it.Current.DateTimeRange.TotalMilliseconds;
-                    if (total / currentZoom >= milliDateTimeRageWidth)
+                    if (total / currentZoom >= minDateTimeRangeWidth)
                     {
 
                         break;
@@ -213,7 +213,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
                
             } while(it.MoveNext());
            
-            return preTotal / milliDateTimeRageWidth;
+            return preTotal / minDateTimeRangeWidth;
 
         }
 
@@ -221,7 +221,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
         /// Returns the zoom at which the step at position index (counting from 0) is exactly the
         /// given width. An index past the end uses the last step.
         /// </summary>
-        public static double GetZoomToIndex(Dictionary<IDateTimeDescriptor, int> dateTimeDescriptor, double milliDateTimeRageWidth, int index)
+        public static double GetZoomToIndex(Dictionary<IDateTimeDescriptor, int> dateTimeDescriptor, double minDateTimeRangeWidth, int index)
         {
 
             double total = 0;
@@ -235,7 +235,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
                 total = des.DateTimeRange.TotalMilliseconds;
                 i++;
             } while (it.MoveNext() && i <= index);
-            return total  / milliDateTimeRageWidth;
+            return total  / minDateTimeRangeWidth;
         }
     }
 }
