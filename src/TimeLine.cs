@@ -152,65 +152,65 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts
             SummaryLayout = new TimeLineLayout();
             DetailLayout = new TimeLineLayout();
             // StartDate flows one way from this control into both layouts.
-            Binding binding =  new Binding("StartDate");
-            binding.Source = this;
-            binding.Mode = BindingMode.OneWay;
-            SummaryLayout.SetBinding(TimeLineLayout.StartDateProperty, binding);
-            DetailLayout.SetBinding(TimeLineLayout.StartDateProperty, binding);
+            Binding startDateBinding =  new Binding("StartDate");
+            startDateBinding.Source = this;
+            startDateBinding.Mode = BindingMode.OneWay;
+            SummaryLayout.SetBinding(TimeLineLayout.StartDateProperty, startDateBinding);
+            DetailLayout.SetBinding(TimeLineLayout.StartDateProperty, startDateBinding);
             
 
-            Binding binding1 = new Binding("EndDate");
-            binding1.Source = this;
-            binding1.Mode = BindingMode.OneWay;
-            SummaryLayout.SetBinding(TimeLineLayout.EndDateProperty, binding1);
-            DetailLayout.SetBinding(TimeLineLayout.EndDateProperty, binding1);
+            Binding endDateBinding = new Binding("EndDate");
+            endDateBinding.Source = this;
+            endDateBinding.Mode = BindingMode.OneWay;
+            SummaryLayout.SetBinding(TimeLineLayout.EndDateProperty, endDateBinding);
+            DetailLayout.SetBinding(TimeLineLayout.EndDateProperty, endDateBinding);
 
 
 
             // OneTime: later changes to ContentHeight do not reach the layouts.
-            Binding binding2 = new Binding("ContentHeight");
-            binding2.Source = this;
-            binding2.Mode = BindingMode.OneTime;
-            SummaryLayout.SetBinding(TimeLineLayout.ContentHeightProperty, binding2);
-            DetailLayout.SetBinding(TimeLineLayout.ContentHeightProperty, binding2);
+            Binding contentHeightBinding = new Binding("ContentHeight");
+            contentHeightBinding.Source = this;
+            contentHeightBinding.Mode = BindingMode.OneTime;
+            SummaryLayout.SetBinding(TimeLineLayout.ContentHeightProperty, contentHeightBinding);
+            DetailLayout.SetBinding(TimeLineLayout.ContentHeightProperty, contentHeightBinding);
 
 
-            Binding binding3 = new Binding("ContentWidth");
-            binding3.Source = this;
+            Binding contentWidthBinding = new Binding("ContentWidth");
+            contentWidthBinding.Source = this;
             // TwoWay, so a width computed by either layout is written back here and then pushed to
             // the other layout, keeping both bands the same width.
-            binding3.Mode = BindingMode.TwoWay;
-            SummaryLayout.SetBinding(TimeLineLayout.ContentWidthProperty, binding3);
-            DetailLayout.SetBinding(TimeLineLayout.ContentWidthProperty, binding3);
+            contentWidthBinding.Mode = BindingMode.TwoWay;
+            SummaryLayout.SetBinding(TimeLineLayout.ContentWidthProperty, contentWidthBinding);
+            DetailLayout.SetBinding(TimeLineLayout.ContentWidthProperty, contentWidthBinding);
 
 
-            Binding binding4 = new Binding("ViewPortHeightPerTimeLine");
-            binding4.Source = this;
-            binding4.Mode = BindingMode.OneWay;
-            SummaryLayout.SetBinding(TimeLineLayout.ViewPortHeightProperty, binding4);
-            DetailLayout.SetBinding(TimeLineLayout.ViewPortHeightProperty, binding4);
+            Binding viewPortHeightBinding = new Binding("ViewPortHeightPerTimeLine");
+            viewPortHeightBinding.Source = this;
+            viewPortHeightBinding.Mode = BindingMode.OneWay;
+            SummaryLayout.SetBinding(TimeLineLayout.ViewPortHeightProperty, viewPortHeightBinding);
+            DetailLayout.SetBinding(TimeLineLayout.ViewPortHeightProperty, viewPortHeightBinding);
 
 
-            Binding binding5 = new Binding("ViewPortWidth");
-            binding5.Source = this;
-            binding5.Mode = BindingMode.OneWay;
-            SummaryLayout.SetBinding(TimeLineLayout.ViewPortWidthProperty, binding5);
-            DetailLayout.SetBinding(TimeLineLayout.ViewPortWidthProperty, binding5);
+            Binding viewPortWidthBinding = new Binding("ViewPortWidth");
+            viewPortWidthBinding.Source = this;
+            viewPortWidthBinding.Mode = BindingMode.OneWay;
+            SummaryLayout.SetBinding(TimeLineLayout.ViewPortWidthProperty, viewPortWidthBinding);
+            DetailLayout.SetBinding(TimeLineLayout.ViewPortWidthProperty, viewPortWidthBinding);
 
 
 
-            Binding binding6 = new Binding("XPosition");
-            binding6.Source = this;
+            Binding xPositionBinding = new Binding("XPosition");
+            xPositionBinding.Source = this;
             // TwoWay so scrolling in either band moves the other one too.
-            binding6.Mode = BindingMode.TwoWay;
-            SummaryLayout.SetBinding(TimeLineLayout.XPositionProperty, binding6);
-            DetailLayout.SetBinding(TimeLineLayout.XPositionProperty, binding6);
+            xPositionBinding.Mode = BindingMode.TwoWay;
+            SummaryLayout.SetBinding(TimeLineLayout.XPositionProperty, xPositionBinding);
+            DetailLayout.SetBinding(TimeLineLayout.XPositionProperty, xPositionBinding);
 
-            Binding binding7 = new Binding("MinDateTimeRangeWidth");
-            binding7.Source = this;
-            binding7.Mode = BindingMode.OneWay;
-            SummaryLayout.SetBinding(TimeLineLayout.MinDateTimeRangeWidthProperty, binding7);
-            DetailLayout.SetBinding(TimeLineLayout.MinDateTimeRangeWidthProperty, binding7);
+            Binding minDateTimeRangeWidthBinding = new Binding("MinDateTimeRangeWidth");
+            minDateTimeRangeWidthBinding.Source = this;
+            minDateTimeRangeWidthBinding.Mode = BindingMode.OneWay;
+            SummaryLayout.SetBinding(TimeLineLayout.MinDateTimeRangeWidthProperty, minDateTimeRangeWidthBinding);
+            DetailLayout.SetBinding(TimeLineLayout.MinDateTimeRangeWidthProperty, minDateTimeRangeWidthBinding);
         }
 
         /// <summary>
