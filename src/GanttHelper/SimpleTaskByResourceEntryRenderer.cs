@@ -46,8 +46,8 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
                 if (mCompletedCol != null && mUnCompletedCol != null)
                 {
                     // PercentComplete is on a 0–100 scale; 40 on a 200-pixel bar gives an 80-pixel
-                    // completed column. Data must be an ITask.
-                    mCompletedCol.Width = new GridLength(availableSize.Width * ((ITask)Data).PercentComplete * 0.01);
+                    // completed column.
+                    mCompletedCol.Width = new GridLength(availableSize.Width * Data.PercentComplete * 0.01);
                     mUnCompletedCol.Width = new GridLength(1, GridUnitType.Auto);
                 }
 

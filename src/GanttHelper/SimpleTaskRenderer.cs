@@ -42,8 +42,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
                 if (mCompletedCol != null && mUnCompletedCol != null)
                 {
                     // PercentComplete is read as 0–100; 25 on a 120-pixel bar gives 30 pixels.
-                    // Data must be an ITask.
-                    mCompletedCol.Width = new GridLength(availableSize.Width * ((ITask)Data).PercentComplete * 0.01);
+                    mCompletedCol.Width = new GridLength(availableSize.Width * Data.PercentComplete * 0.01);
                     mUnCompletedCol.Width = new GridLength(1, GridUnitType.Auto);
                 }
 

@@ -79,7 +79,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.Core.Schedule
         {
             // Derived from ContentWidth, so it changes when the dates change even if the width
             // stays the same.
-            get { return GetZoom((double) ContentWidth); }
+            get { return GetZoom(ContentWidth); }
             set
             {
                 // ZoomChanged is raised here before ContentWidth is updated, and raised again by
