@@ -77,7 +77,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
             else
                 ConstraintItems = new ObservableCollection<ConstrainLayoutItem>();
 
-            var rect = GetViewPortRect();
+            GetViewPortRect();
 
             foreach (var row in this.Rows)
             {
@@ -153,11 +153,10 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
             if (lastIndex >= rowCount)
                 lastIndex = rowCount - 1;
 
-            var rationX = this.Zoom;
             ViewPortXStart = this.XPosition;
             // The visible time span widens as Zoom grows. For example, a width of 800 at zoom 2
             // covers 1600 units from XPosition.
-            ViewPortXEnd = this.XPosition + ViewPortWidth * rationX;
+            ViewPortXEnd = this.XPosition + ViewPortWidth * this.Zoom;
 
             // The fourth value is one past the last visible row index, not a height, so it is 0
             // rather than negative with no rows; CalculateItems reads it back as such.
@@ -180,17 +179,13 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
             var firstIndex = (int)rect.Top;
             // The rect height holds one past the last visible index, so the loop below is inclusive.
             var lastIndex = (int)rect.Height - 1;
-            var tX = Zoom;
+            var zoom = Zoom;
             for (int i = firstIndex; i <= lastIndex; i++)
             {
                 var itemCollection = Rows[i];
-                double maxX;
                 foreach (var item in itemCollection)
                 {
-                    // maxX takes the old extent before X and Width are recomputed, and nothing
-                    // reads it.
-                    maxX = item.X + item.Width;
-                    item.Zoom = tX;
+                    item.Zoom = zoom;
                     item.RowIndex = i;
                     item.Y =  i;
                     item.Height = RowHeight;

@@ -80,7 +80,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
                 double minneedwidth = GetMinNeedWidth(entry, zoom, xPosition);
                 if (minneedwidth > 0.0)
                 {
-                    element.Measure(new Size(GetMinNeedWidth(entry, zoom, xPosition), entry.Height));
+                    element.Measure(new Size(minneedwidth, entry.Height));
                 }
             }
             // The panel always claims the full viewport, whatever the bars need.

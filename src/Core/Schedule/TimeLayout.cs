@@ -115,8 +115,6 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.Core.Schedule
         protected override void ContentWidthPropertyChanged(DependencyObject sender,
                                                             DependencyPropertyChangedEventArgs args)
         {
-            TimeLayout<T> layout = sender as TimeLayout<T>;
-         
             if (zoomChanged != null)
                 zoomChanged(sender,
                             new PropertyChangeArgsWithValue<double>
