@@ -47,14 +47,14 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
             if (DateTimeHelper.IsUnChangeRange(_layout.CurrentDateTimeType))
             {
                 // Example: first item width 60 at zoom 3 makes each cell 20 pixels wide.
-                double v = _layout.Items[0].Width / zoom;
+                double cellWidth = _layout.Items[0].Width / zoom;
                 for (int i = 0; i < count; i++)
                 {
                     TimeLineLayoutItem entry = _layout.Items[i];
                     UIElement element = Children[i];
                     // X is shifted by the scroll position and scaled by zoom; Y and Height are
                     // used unscaled.
-                    element.Arrange(new Rect((entry.X - xPosition) / zoom, entry.Y, v, entry.Height));
+                    element.Arrange(new Rect((entry.X - xPosition) / zoom, entry.Y, cellWidth, entry.Height));
                 }
             }
             else
@@ -81,13 +81,13 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
             double zoom = _layout.Zoom;
             if (DateTimeHelper.IsUnChangeRange(_layout.CurrentDateTimeType))
             {
-                double value = _layout.Items[0].Width / zoom;
+                double cellWidth = _layout.Items[0].Width / zoom;
                 for (int i = 0; i < _layout.Items.Count; i++)
                 {
                     TimeLineLayoutItem entry = _layout.Items[i];
                     UIElement element = Children[i];
-                    element.Measure(new Size(value, entry.Height));
-                    width += value;
+                    element.Measure(new Size(cellWidth, entry.Height));
+                    width += cellWidth;
                 }
             }
             else
@@ -96,9 +96,9 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.TimeLineHelper
                 {
                     TimeLineLayoutItem entry = _layout.Items[i];
                     UIElement element = Children[i];
-                    double value = entry.Width / zoom;
-                    element.Measure(new Size(value, entry.Height));
-                    width += value;
+                    double cellWidth = entry.Width / zoom;
+                    element.Measure(new Size(cellWidth, entry.Height));
+                    width += cellWidth;
                 }
             }
             return new Size(width, _layout.Items[0].Height);
