@@ -134,8 +134,8 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts.GanttHelper
         {
             // TaskDescriptorProvider must be set and have a parameterless constructor before XML
             // is bound.
-            var gantt = Activator.CreateInstance(TaskDescriptorProvider) as ITaskDescriptor;
-            Data = TaskDescriptorUtil.RecurrConvertXElementsToTaskDescriptors(xml.Elements(), gantt, xml.Attributes);
+            var descriptor = Activator.CreateInstance(TaskDescriptorProvider) as ITaskDescriptor;
+            Data = TaskDescriptorUtil.RecurrConvertXElementsToTaskDescriptors(xml.Elements(), descriptor, xml.Attributes);
         }
         private void SaveItemToRow()
         {
