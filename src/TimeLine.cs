@@ -258,7 +258,7 @@ namespace MELVAVIA.NET.SH.Silverlight.Charts
             Size size = new Size(ViewPortWidth, ViewPortHeightPerTimeLine);
             SummaryTimeLineViewer.Measure(size);
             DetailTimeLineViewer.Measure(size);
-            return base.MeasureOverride(new Size(ViewPortWidth, ViewPortHeightPerTimeLine * 2));
+            return base.MeasureOverride(new Size(ViewPortWidth, ViewPortHeight));
         }
     }
 }
